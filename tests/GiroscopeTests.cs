@@ -20,7 +20,7 @@ public class GiroscopeTests : IDisposable
 	{
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
-		ball_script.caught_cat = ball_script.button_ball_press = intro.start_intro = false;
+		ball_script.caught_cat = ball_script.button_ball_press = intro.start_intro = giroscope.nashel = false;
 		Console.SetOut(printed);
 	}
 
