@@ -190,11 +190,11 @@ public class giroscope : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds the rewarded-video amount to the ball count.
+    /// Adds the rewarded-video amount to the ball count, only when the video was watched through.
     /// </summary>
     public void UpdateCurrencyText(bool success, string currencyName, int currencyAwarded)
     {
-        poketball = poketball + currencyAwarded;
+        if (success) poketball = poketball + currencyAwarded;
 	}
 	
 	

@@ -250,6 +250,10 @@ public class GiroscopeTests : IDisposable
 		Tap(scene, "button5");
 		Assert.Equal(7, giroscope.poketball);
 		Assert.Equal(1, Printed("video plays"));
+
+		// A skipped or failed video reports no success, and pays nothing.
+		AdColony.OnV4VCResult(false, AdColony.v4vcName, 4);
+		Assert.Equal(7, giroscope.poketball);
 	}
 
 	// 9. Rate prompt
