@@ -13,10 +13,10 @@ public class giroscope : MonoBehaviour
 	/// </summary>
 	public static float poketball,timein;
 	
-	private float time_wave,language_nomber;
+	private float time_wave,language_number;
 	
 	public	int n;
-	private int s;
+	private int ball_roll;
 	private float rate_newgame;
 	public static bool cat_active;
 	bool menu_collection;
@@ -31,7 +31,7 @@ public class giroscope : MonoBehaviour
 	
 	public GameObject radar_effect;
 	public GameObject pball;
-	private GameObject currect_cat;
+	private GameObject current_cat;
 	public GameObject[] cats;
 	
 	public AudioClip ping;
@@ -50,10 +50,10 @@ public class giroscope : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		AdmobVNTIS_Interstitial _get = AdmobVNTIS_Interstitial._get();
-        if( _get != null )
+		AdmobVNTIS_Interstitial interstitial = AdmobVNTIS_Interstitial._get();
+        if( interstitial != null )
         {
-            _get.OnAdOpened += callThisMethodWhenAdOpened;
+            interstitial.OnAdOpened += callThisMethodWhenAdOpened;
         }
 		
 		// Must run before AdColony.Configure, because it overwrites the appId and zoneId set in
@@ -93,13 +93,13 @@ public class giroscope : MonoBehaviour
 		// Time.timeScale to 0, because deltaTime is then 0.
 		timein-=Time.deltaTime;
 		time_wave-=Time.deltaTime;
-			// s is only re-rolled at each ping. A bonus ball therefore spawns when the last roll
+			// ball_roll is only re-rolled at each ping. A bonus ball therefore spawns when the last roll
 			// was 7: a 1 in 16 chance on a far ping, 1 in 24 on a medium ping and 1 in 38 on a
 			// near ping. Only one ball can spawn until another script sets poket_ball_spawn_active
 			// back to true.
-			if (s==7 & poket_ball_spawn_active==true){
+			if (ball_roll==7 & poket_ball_spawn_active==true){
 				Instantiate(pball,new Vector3(Random.Range(-2.3f,2.3f),Random.Range(-2.0f,3.3f),1),Quaternion.Euler(0,0,0));
-				s=Random.Range(0,100);
+				ball_roll=Random.Range(0,100);
 				poket_ball_spawn_active=false;		
 			}
 					
@@ -109,7 +109,7 @@ public class giroscope : MonoBehaviour
 			// frame unless a single frame is longer than the added delay.
 			if (time_wave <= 0 & timein >= 20){
 				Instantiate(radar_effect,new Vector3(2.11f,6.23f,2.6f),Quaternion.Euler(270.0f,0,0));
-				s=Random.Range(0,16);
+				ball_roll=Random.Range(0,16);
 				
 				gameObject.audio.clip=ping;
 				gameObject.audio.Play();
@@ -122,7 +122,7 @@ public class giroscope : MonoBehaviour
 			}
 			if (time_wave <= 0 & timein >= 11  & time_wave <= 19){
 				Instantiate(radar_effect,new Vector3(2.11f,6.23f,2.6f),Quaternion.Euler(270.0f,0,0));
-				s=Random.Range(0,24);
+				ball_roll=Random.Range(0,24);
 				
 				gameObject.audio.clip=ping;
 				gameObject.audio.Play();
@@ -137,7 +137,7 @@ public class giroscope : MonoBehaviour
 			}
 			if (time_wave <= 0 & timein >= 1  & time_wave <= 10){
 				Instantiate(radar_effect,new Vector3(2.11f,6.23f,2.6f),Quaternion.Euler(270.0f,0,0));
-				s=Random.Range(0,38);
+				ball_roll=Random.Range(0,38);
 
 				gameObject.audio.clip=ping;
 				gameObject.audio.Play();
@@ -159,8 +159,8 @@ public class giroscope : MonoBehaviour
 			n=Random.Range(0,cats.Length);
 			// The index is stored as a float because that is how this key is written.
 			PlayerPrefs.SetFloat("cat_find",n);
-			currect_cat=cats[n];
-			Instantiate(currect_cat, new Vector3(0,0,0.5f),Quaternion.identity);
+			current_cat=cats[n];
+			Instantiate(current_cat, new Vector3(0,0,0.5f),Quaternion.identity);
 			daleko=false;
 			sredne=false;
 			blizko=false;
@@ -217,11 +217,11 @@ public class giroscope : MonoBehaviour
 		// The language is re-read on every GUI pass, so a toggle takes effect on the next frame. A
 		// value of 1 means Russian, and any other value or no key means English.
 		if (PlayerPrefs.HasKey("language")){
-		language_nomber=PlayerPrefs.GetFloat("language");
+		language_number=PlayerPrefs.GetFloat("language");
 			}
 		
 		if(daleko == true){
-			if (language_nomber==1){
+			if (language_number==1){
 			GUI.Label(new Rect(Screen.width/15f ,Screen.height/7f ,Screen.width/2f,Screen.height/5f), "Продолжайте искать...");
 			}else{
 			GUI.Label(new Rect(Screen.width/15f ,Screen.height/7f ,Screen.width/2f,Screen.height/5f), "Keep search...");
@@ -229,14 +229,14 @@ public class giroscope : MonoBehaviour
 					
 		}
 		if(sredne == true){
-			if (language_nomber==1){
+			if (language_number==1){
 			GUI.Label(new Rect(Screen.width/15f ,Screen.height/7f ,Screen.width/2f,Screen.height/5f), "Блокемон где-то рядом...");
 			}else{
 			GUI.Label(new Rect(Screen.width/15f ,Screen.height/7f ,Screen.width/2f,Screen.height/5f), "Blockymon somewhere near...");
 			}
 		}
 		if(blizko == true){
-			if (language_nomber==1){
+			if (language_number==1){
             GUI.Label(new Rect(Screen.width/15f ,Screen.height/7f ,Screen.width/2f,Screen.height/5f), "Блокемон совсем близко...");
 			}else{
 			GUI.Label(new Rect(Screen.width/15f ,Screen.height/7f ,Screen.width/2f,Screen.height/5f), "Round the corner...");
@@ -244,7 +244,7 @@ public class giroscope : MonoBehaviour
 		}
 			
 		if(nashel == true){
-			if (language_nomber==1){
+			if (language_number==1){
             GUI.Label(new Rect(Screen.width/15f ,Screen.height/7f ,Screen.width/2f,Screen.height/5f), "Вы встретили Блокемона");
 			}else{
 			GUI.Label(new Rect(Screen.width/15f ,Screen.height/7f ,Screen.width/2.2f,Screen.height/5f), "You have met Blockymon");
@@ -267,12 +267,12 @@ public class giroscope : MonoBehaviour
 				if (PlayerPrefs.HasKey("rate_gp")){
 					rate_gp=false;
 					}else{
-						int rated_rondom_var=Random.Range(0,4);
+						int rate_roll=Random.Range(0,4);
 						rate_newgame=rate_newgame+1;
 						PlayerPrefs.SetFloat("rate_newgame",rate_newgame);
 						// Random.Range(0,4) gives 0 to 3, so from the third opening onward there
 						// is a 1 in 4 chance of being asked.
-						if (rated_rondom_var==3 & rate_newgame>=3){
+						if (rate_roll==3 & rate_newgame>=3){
 							
 						rate_gp=true;
 						
@@ -302,12 +302,12 @@ public class giroscope : MonoBehaviour
 				GUI.skin.label.normal.textColor = Color.black;
 				
 				if (PlayerPrefs.HasKey("language")){
-					language_nomber=PlayerPrefs.GetFloat("language");
+					language_number=PlayerPrefs.GetFloat("language");
 				}
 				
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),background);
 				
-				if (language_nomber==1){
+				if (language_number==1){
 				GUI.Label(new Rect(Screen.width/10,Screen.height/40,400,100 ), "Коллекция");
 				}else{
 				GUI.Label(new Rect(Screen.width/10,Screen.height/40,400,100 ), "Collection");
@@ -467,14 +467,14 @@ public class giroscope : MonoBehaviour
 					}
 				}	
 				// The same button flips the language between 0 and 1 and saves the choice.
-				if (language_nomber==1){	
+				if (language_number==1){	
 					if(GUI.Button(new Rect(Screen.width/9,Screen.height/1.25f,Screen.width/4,Screen.width/5),button7,string.Empty)){
 					PlayerPrefs.SetFloat("language",0);
-					language_nomber=0;
+					language_number=0;
 					} }else{	
 					if(GUI.Button(new Rect(Screen.width/9,Screen.height/1.25f,Screen.width/4,Screen.width/5),button7,string.Empty)){
 					PlayerPrefs.SetFloat("language",1);
-					language_nomber=1;
+					language_number=1;
 					}
 					}
 				
@@ -508,12 +508,12 @@ public class giroscope : MonoBehaviour
 					GUI.skin.label.normal.textColor = Color.white;
 					
 					if (PlayerPrefs.HasKey("language")){
-					language_nomber=PlayerPrefs.GetFloat("language");
+					language_number=PlayerPrefs.GetFloat("language");
 				}
 				
 					GUI.DrawTexture(new Rect((Screen.width/2)-((Screen.width/1.5f)/2) ,(Screen.height/2)-((Screen.height/2)/2.1f) ,(Screen.width/1.5f),(Screen.height/2.3f)),transparent);
 					
-					if (language_nomber==1){
+					if (language_number==1){
 					GUI.Label(new Rect((Screen.width/2)-((Screen.width/1.5f)/2) ,(Screen.height/2)-((Screen.height/2)/2.2f) ,(Screen.width/1.5f),(Screen.height/2) ), "Вам понравилось? Оцените игру в Google Play");
 					}else{
 					GUI.Label(new Rect((Screen.width/2)-((Screen.width/1.5f)/2) ,(Screen.height/2)-((Screen.height/2)/2.2f) ,(Screen.width/1.5f),(Screen.height/2) ), "Did you like it? Rate this game on Google Play");
@@ -533,7 +533,7 @@ public class giroscope : MonoBehaviour
 						
 						
 					}
-					if (language_nomber==1){	
+					if (language_number==1){	
 					if(GUI.Button(new Rect(Screen.width/4 ,Screen.height/1.9f ,Screen.width/2,Screen.width/4),button_no_ru,string.Empty)){
 						Time.timeScale = 1;
 						PlayerPrefs.SetFloat("rate_gp",1);
