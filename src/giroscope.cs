@@ -61,7 +61,7 @@ public class giroscope : MonoBehaviour
 		ConfigureZoneString();
         AdColony.Configure(appVersion, appId, new string[]{zoneId});
         AdColony.OnAdAvailabilityChange = OnAdAvailabilityChange;
-        AdColony.OnV4VCResult = UpdateCurrencyText;
+        AdColony.OnV4VCResult = AddVideoReward;
 		
 		if (PlayerPrefs.HasKey("poketballs")){
 			poketball=PlayerPrefs.GetFloat("poketballs");
@@ -192,7 +192,7 @@ public class giroscope : MonoBehaviour
     /// <summary>
     /// Adds the rewarded-video amount to the ball count, only when the video was watched through.
     /// </summary>
-    public void UpdateCurrencyText(bool success, string currencyName, int currencyAwarded)
+    public void AddVideoReward(bool success, string currencyName, int currencyAwarded)
     {
         if (success) poketball = poketball + currencyAwarded;
 	}
@@ -480,7 +480,7 @@ public class giroscope : MonoBehaviour
 				
 				if(GUI.Button(new Rect(Screen.width/2.4f,Screen.height/1.25f,Screen.width/4,Screen.width/5),button5,string.Empty)){
 					// The video is offered only when AdColony reports one available for zoneId.
-					// The reward arrives later through UpdateCurrencyText.
+					// The reward arrives later through AddVideoReward.
 					if (AdColony.IsVideoAvailable(zoneId)) AdColony.OfferV4VC(true, zoneId);
 					}
 				
