@@ -200,11 +200,9 @@ public class giroscope : MonoBehaviour
 	
 	void OnGUI()
 	{
-			bool press=true;
-			
 			// When the caught state, the album and the intro are all true at once, nothing is
 			// drawn.
-			if (ball_script.caught_cat == press & menu_collection == press & intro.start_intro == press){
+			if (ball_script.caught_cat == true & menu_collection == true & intro.start_intro == true){
 			}else{
 			
 		GUI.skin.label.alignment = TextAnchor.UpperLeft;
@@ -560,7 +558,7 @@ public class giroscope : MonoBehaviour
 					}
 				
 			}
-	}//press if
+	}
 }
 	
 	void callThisMethodWhenAdOpened()
