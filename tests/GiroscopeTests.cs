@@ -7,9 +7,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of giroscope, in the order of shared/jobs.md, each played as the example program plays
-/// it: its scene, the engine's frame step and taps on what the last frame drew. Each test starts
-/// from an empty PlayerPrefs store and reads what was drawn, printed and saved.
+/// The jobs of giroscope, each played as the example program plays it: its scene, the engine's
+/// frame step and taps on what the last frame drew. Each test starts from an empty PlayerPrefs
+/// store and reads what was drawn, printed and saved.
 /// </summary>
 public class GiroscopeTests : IDisposable
 {
@@ -68,7 +68,7 @@ public class GiroscopeTests : IDisposable
 		Assert.Fail("no rate prompt");
 	}
 
-	// 1. Start-up
+	// Start-up
 
 	[Fact]
 	public void StartUpReadsTheSavedBallCountAndArmsTheCountdown()
@@ -89,7 +89,7 @@ public class GiroscopeTests : IDisposable
 		Assert.Equal(3, PlayerPrefs.GetFloat("rate_newgame"));
 	}
 
-	// 2. Radar pings
+	// Radar pings
 
 	[Theory]
 	[InlineData(40, 0, "Keep search...")]
@@ -109,7 +109,7 @@ public class GiroscopeTests : IDisposable
 		Assert.Contains(message, Labels());
 	}
 
-	// 3. A creature appears
+	// A creature appears
 
 	[Fact]
 	public void ACreatureAppearsWhenTheCountdownEndsAndTheCountdownStops()
@@ -140,7 +140,7 @@ public class GiroscopeTests : IDisposable
 		Assert.True(giroscope.cat_active);
 	}
 
-	// 4. Bonus ball
+	// Bonus ball
 
 	[Fact]
 	public void ABonusBallSpawnsOnceUntilItIsArmedAgain()
@@ -157,7 +157,7 @@ public class GiroscopeTests : IDisposable
 		Assert.Equal(2, Printed("Instantiate pball(Clone)"));
 	}
 
-	// 5. HUD
+	// HUD
 
 	[Fact]
 	public void TheHudShowsTheBallCountAndNothingWhileCaughtIntroAndAlbumAreAllSet()
@@ -172,7 +172,7 @@ public class GiroscopeTests : IDisposable
 		Assert.Empty(GUI.drawn);
 	}
 
-	// 6. Album
+	// Album
 
 	[Fact]
 	public void TheAlbumPausesTimeAndTurnsPagesShowingTheSavedCreatures()
@@ -212,7 +212,7 @@ public class GiroscopeTests : IDisposable
 		Assert.Equal(1, Drawn("background"));
 	}
 
-	// 7. Language
+	// Language
 
 	[Fact]
 	public void TheLanguageButtonFlipsAndSavesTheLanguage()
@@ -234,7 +234,7 @@ public class GiroscopeTests : IDisposable
 		Assert.Contains("Collection", Labels());
 	}
 
-	// 8. Rewarded video
+	// Rewarded video
 
 	[Fact]
 	public void TheVideoButtonAddsTheRewardOnlyWhenTheZoneHasAVideo()
@@ -256,7 +256,7 @@ public class GiroscopeTests : IDisposable
 		Assert.Equal(7, giroscope.poketball);
 	}
 
-	// 9. Rate prompt
+	// Rate prompt
 
 	[Fact]
 	public void TheRatePromptComesFromTheThirdOpeningAndYesEndsItForGood()
@@ -302,7 +302,7 @@ public class GiroscopeTests : IDisposable
 		Assert.Equal(0, Printed("OpenURL"));
 	}
 
-	// 10. Closing the album
+	// Closing the album
 
 	[Fact]
 	public void ClosingTheAlbumResumesTimeDropsThePromptAndShowsAnInterstitial()
